@@ -51,6 +51,21 @@ namespace ReviewMyCode.View
             set { SolutionBeforeClosingEventHandlerEvent = value; }
         }
 
+        /// <summary>Implements the OnConnection method of the IDTExtensibility2 interface. Receives notification that the Add-in is being loaded.</summary>
+        /// <param term='application'>Root object of the host application.</param>
+        /// <param term='connectMode'>Describes how the Add-in is being loaded.</param>
+        /// <param term='addInInst'>Object representing this Add-in.</param>
+        /// <param term='custom'>Array of parameters that are host application specific.</param>
+        /// <seealso class='IDTExtensibility2' />
+        public void OnConnection(object application, Extensibility.ext_ConnectMode connectMode, object addInInst, ref Array custom)
+        {
+            ApplicationObject = (DTE2)application;
+            this.addInInstance = (AddIn)addInInst;
+            this.solutionEvents = ApplicationObject.Events.SolutionEvents;
+            this.solutionEvents.Opened += new _dispSolutionEvents_OpenedEventHandler(this.OnSolutionOpened);
+            this.solutionEvents.BeforeClosing += new _dispSolutionEvents_BeforeClosingEventHandler(this.OnSolutionBeforeClosing);
+        }
+
         /// <summary>Implements the OnDisconnection method of the IDTExtensibility2 interface. Receives notification that the Add-in is being unloaded.</summary>
         /// <param term='RemoveMode'>Describes how the Add-in is being unloaded.</param>
         /// <param term='custom'>Array of parameters that are host application specific.</param>
@@ -101,7 +116,7 @@ namespace ReviewMyCode.View
                     window.Connect = this;
                 }
             }
-            catch (Exception ex) {
+            catch (System.Exception ex) {
                 MessageBox.Show(
                     String.Format(System.Globalization.CultureInfo.CurrentCulture, "Failed to initialize. {0}", ex.Message),
                     "Review My Code",

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using EnvDTE;
 using EnvDTE80;
 using ReviewMyCode.Exception;
-using ReviewMyCode.Infrastructure.Presenter;
 using ReviewMyCode.Presenter;
 
 namespace ReviewMyCode.View
@@ -402,10 +401,10 @@ namespace ReviewMyCode.View
             // returns null.
             string titleCaseText = string.Empty;
             TextInfo textDemographics = null;
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             if (culture != null)
             {
-                textDemographics = Thread.CurrentThread.CurrentCulture.TextInfo;
+                textDemographics = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
             }
 
             if (textDemographics != null)
@@ -514,6 +513,30 @@ namespace ReviewMyCode.View
             this.tabControlMain.Width = this.Width;
             tabPageReviewList.Width = tabControlMain.Width;
             tabPageReviewItem.Width = tabControlMain.Width;
+        }
+
+        /// <summary>
+        /// Starts a new review item for the code at the caret of the host's active document: its
+        /// project, file, line and the function that holds the caret.
+        /// </summary>
+        private void ToolStripReviewItemAddNew_Click(object sender, EventArgs e)
+        {
+            Document document = Connect.ApplicationObject.ActiveDocument;
+            if (document == null)
+            {
+                this.SetErrorText("Open a source file to review first.");
+                return;
+            }
+
+            this.SetViewState(ViewState.BeforeItemAdd);
+            VirtualPoint caret = ((TextSelection)document.Selection).ActivePoint;
+            CodeElement function = caret.get_CodeElement(vsCMElement.vsCMElementFunction);
+            this.ProjectName = document.ProjectItem.ContainingProject.Name;
+            this.FileName = document.Name;
+            this.LineNumber = caret.Line;
+            this.MethodName = (function != null) ? function.Name : string.Empty;
+            this.Reviewer = this.AddedBy;
+            this.CreatedOn = DateTime.Now;
         }
 
         /// <summary>
