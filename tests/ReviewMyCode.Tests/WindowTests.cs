@@ -14,16 +14,17 @@ namespace ReviewMyCode.Tests
     public class WindowTests
     {
         /// <summary>
-        /// Registers the add-in in a temp Addins folder and starts the host with the solution,
+        /// Registers the add-in in a temp Addins folder, as installed, and starts the host with the solution,
         /// when one is given, and Calc.cs, as the start command does.
         /// </summary>
         internal static Host Start(Workspace workspace, bool withSolution = true)
         {
             string addIns = Path.Combine(workspace.Root, "Addins");
             Directory.CreateDirectory(addIns);
+            string folder = Path.GetDirectoryName(typeof(Connect).Assembly.Location);
             File.WriteAllText(
                 Path.Combine(addIns, "ReviewMyCode.AddIn"),
-                "<Extensibility><Addin><Assembly>" + Path.GetDirectoryName(typeof(Connect).Assembly.Location) + "\\ReviewMyCode.dll</Assembly><FullClassName>ReviewMyCode.View.Connect</FullClassName></Addin></Extensibility>");
+                File.ReadAllText(Path.Combine(folder, "ReviewMyCode.AddIn")).Replace("[INSTALLED_DIR]", folder));
             Host host = new Host(withSolution ? Path.Combine(workspace.Solution, "Demo.sln") : null, Path.Combine(workspace.Solution, "Calc.cs"));
             host.LoadAddIns(addIns);
             host.Show();
