@@ -147,8 +147,8 @@ namespace ReviewMyCode.Presenter
             IReviewItem reviewItemToUpdate = data.GetItem(reviewId);
             if (null != reviewItemToUpdate)
             {
-                // Every field is copied, but the data store only writes Severity, Status and the
-                // newest comment, so the other fields are never saved by an update.
+                // Every field is copied, but the data store only writes Severity and Status here,
+                // so the other fields are never saved by an update.
                 reviewItemToUpdate.Author = reviewItem.Author;              // Can not change the author
                 reviewItemToUpdate.ProjectName = reviewItem.ProjectName;    // Can not change the project name
                 reviewItemToUpdate.FileName = reviewItem.FileName;          // Can not change the file name
@@ -159,6 +159,7 @@ namespace ReviewMyCode.Presenter
                 reviewItemToUpdate.ReviewComment = reviewItem.ReviewComment;// Can not change the review comment
                 reviewItemToUpdate.Reviewer = reviewItem.Reviewer;          // Can not change the reviewer name
                 reviewItemToUpdate.CreatedOn = reviewItem.CreatedOn;        // Can not change the created on value
+                reviewItemToUpdate.CommentLog = null;                       // An edit carries no new comment
                 
                 try
                 {

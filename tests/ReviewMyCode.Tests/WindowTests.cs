@@ -140,7 +140,7 @@ namespace ReviewMyCode.Tests
         }
 
         [Fact]
-        public void EditingAnItemChangesItsStatusInTheList()
+        public void EditingAnItemChangesItsStatusInTheListAndKeepsItsComments()
         {
             using (Workspace workspace = new Workspace())
             {
@@ -152,6 +152,9 @@ namespace ReviewMyCode.Tests
                     Find<ComboBox>(host, "comboBoxStatus").SelectedItem = "Rejected";
                     Button(host, "toolStripReviewItemSave").PerformClick();
                     Assert.Equal("Add Rejected, Twice Resolved", Methods(host));
+
+                    OpenItem(host, 0);
+                    Assert.Equal(1, Find<DataGridView>(host, "dataGridViewComments").Rows.Count);
                 }
             }
         }
