@@ -14,10 +14,10 @@ namespace ReviewMyCode.Tests
     public class WindowTests
     {
         /// <summary>
-        /// Registers the add-in in a temp Addins folder, as installed, and starts the host with the solution,
-        /// when one is given, and Calc.cs, as the start command does.
+        /// Registers the add-in in a temp Addins folder, as installed, and starts the host with the
+        /// solution and Calc.cs, each when asked for, as the start command does.
         /// </summary>
-        internal static Host Start(Workspace workspace, bool withSolution = true)
+        private static Host Start(Workspace workspace, bool withSolution = true, bool withDocument = true)
         {
             string addIns = Path.Combine(workspace.Root, "Addins");
             Directory.CreateDirectory(addIns);
@@ -25,14 +25,14 @@ namespace ReviewMyCode.Tests
             File.WriteAllText(
                 Path.Combine(addIns, "ReviewMyCode.AddIn"),
                 File.ReadAllText(Path.Combine(folder, "ReviewMyCode.AddIn")).Replace("[INSTALLED_DIR]", folder));
-            Host host = new Host(withSolution ? Path.Combine(workspace.Solution, "Demo.sln") : null, Path.Combine(workspace.Solution, "Calc.cs"));
+            Host host = new Host(withSolution ? Path.Combine(workspace.Solution, "Demo.sln") : null, withDocument ? Path.Combine(workspace.Solution, "Calc.cs") : null);
             host.LoadAddIns(addIns);
             host.Show();
             Application.DoEvents();
             return host;
         }
 
-        internal static T Find<T>(Host host, string name) where T : Control
+        private static T Find<T>(Host host, string name) where T : Control
         {
             return (T)host.Controls.Find(name, true).Single();
         }
@@ -135,6 +135,21 @@ namespace ReviewMyCode.Tests
                     Find<TextBox>(host, "textBoxReviewComment").Text = "Overflow";
                     Button(host, "toolStripReviewItemSave").PerformClick();
                     Assert.Equal("Add New, Twice Resolved, Add New", Methods(host));
+                }
+            }
+        }
+
+        [Fact]
+        public void NewWithoutAnActiveDocumentSaysSoAndStartsNoItem()
+        {
+            using (Workspace workspace = new Workspace())
+            {
+                workspace.CommitLog();
+                using (Host host = Start(workspace, true, false))
+                {
+                    Button(host, "toolStripReviewItemAddNew").PerformClick();
+                    Assert.Equal("Open a source file to review first.", Button(host, "toolStripLabelReviewItemErrorText").Text);
+                    Assert.False(Button(host, "toolStripReviewItemSave").Enabled);
                 }
             }
         }
