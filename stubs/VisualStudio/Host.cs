@@ -25,7 +25,6 @@ namespace VisualStudio
         private string documentPath;
         private string solutionFullName = string.Empty;
         private TextBox textBoxDocument;
-        private List<IDTExtensibility2> addIns = new List<IDTExtensibility2>();
         private _dispSolutionEvents_OpenedEventHandler opened;
         private _dispSolutionEvents_BeforeClosingEventHandler beforeClosing;
         private DTE2 dte;
@@ -112,7 +111,6 @@ namespace VisualStudio
                 Array custom = new object[0];
                 addIn.OnConnection(this.dte, ext_ConnectMode.ext_cm_Startup, HostObject.Create<AddIn>(new Dictionary<string, Func<object[], object>>()), ref custom);
                 addIn.OnStartupComplete(ref custom);
-                this.addIns.Add(addIn);
             }
         }
 
