@@ -39,7 +39,7 @@ namespace VisualStudio
             this.solutionPath = solutionPath;
             this.documentPath = documentPath;
             this.Text = "Visual Studio 2008 stand-in";
-            this.Size = new Size(1000, 700);
+            this.Size = new Size(1280, 800);
             this.textBoxDocument = new TextBox();
             this.textBoxDocument.Name = "textBoxDocument";
             this.textBoxDocument.Multiline = true;
