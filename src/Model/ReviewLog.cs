@@ -301,12 +301,13 @@ namespace ReviewMyCode.Model
                 // expanding external content.
                 settings.DtdProcessing = DtdProcessing.Prohibit;
                 settings.XmlResolver = null;
+                settings.CloseInput = true;
                 using (XmlReader reader = XmlReader.Create(fs, settings))
                 {
                     dataSet.ReadXml(reader);
                 }
-                // This close runs only when no exception occurs; on failure the stream is left
-                // open.
+                // The reader closes the stream when it is disposed, also when reading throws, so
+                // this close only repeats it.
                 fs.Close();
             }
             catch (System.Exception e)

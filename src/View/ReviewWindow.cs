@@ -554,8 +554,8 @@ namespace ReviewMyCode.View
                 case ViewState.BeforeItemAdd:
                 
                     // The placeholder text from the designer counts as non-empty, so only a fully
-                    // cleared box is rejected here.
-                    if (this.textBoxReviewComment.Text.Length == 0)
+                    // cleared box or the error text left in it is rejected here.
+                    if (this.textBoxReviewComment.Text.Length == 0 || this.textBoxReviewComment.Text == reviewCommentErrorText)
                     {
                         ReviewWindow.SetErrorText(ref this.textBoxReviewComment, reviewCommentErrorText, true);
                         return;
@@ -572,7 +572,7 @@ namespace ReviewMyCode.View
                     break;
                 
                 case ViewState.ItemBeingCommented:
-                    if (this.textBoxComment.Text.Length == 0)
+                    if (this.textBoxComment.Text.Length == 0 || this.textBoxComment.Text == commentErrorText)
                     {
                         ReviewWindow.SetErrorText(ref this.textBoxComment, commentErrorText, true);
                         return;

@@ -130,6 +130,7 @@ namespace ReviewMyCode.Tests
 
                     Button(host, "toolStripReviewItemSave").PerformClick();
                     Assert.Equal("Enter a review comment here.", Find<TextBox>(host, "textBoxReviewComment").Text);
+                    Button(host, "toolStripReviewItemSave").PerformClick();
                     Assert.Equal("Add New, Twice Resolved", Methods(host));
 
                     Find<TextBox>(host, "textBoxReviewComment").Text = "Overflow";
@@ -189,6 +190,8 @@ namespace ReviewMyCode.Tests
                     comment.Text = string.Empty;
                     Button(host, "toolStripReviewItemSave").PerformClick();
                     Assert.Equal("Enter a comment here.", comment.Text);
+                    Button(host, "toolStripReviewItemSave").PerformClick();
+                    Assert.Empty(Find<DataGridView>(host, "dataGridViewComments").Rows.Cast<DataGridViewRow>());
 
                     comment.Text = "Fixed in r2";
                     Button(host, "toolStripReviewItemSave").PerformClick();
