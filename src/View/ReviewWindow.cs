@@ -7,7 +7,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using EnvDTE;
-using EnvDTE80;
 using ReviewMyCode.Exception;
 using ReviewMyCode.Presenter;
 
@@ -502,13 +501,13 @@ namespace ReviewMyCode.View
         #region Event Handlers
 
         /// <summary>
-        /// Keeps the control and both tab pages as wide as the hosting tool window, which is looked
-        /// up by its fixed window GUID. A null result from the lookup would throw here.
+        /// Keeps the control and both tab pages as wide as the host's Output window, which is looked
+        /// up by its window kind. A null result from the lookup would throw here.
         /// </summary>
         private void ReviewWindow_Resize(object sender, EventArgs e)
         {
-            Window2 window = Connect.ApplicationObject.Windows.Item(
-                "{34E76E81-EE4A-11D0-AE2E-00A0C90FFFC3}") as Window2;
+            Window window = Connect.ApplicationObject.Windows.Item(
+                Constants.vsWindowKindOutput);
             this.Width = window.Width;
             this.tabControlMain.Width = this.Width;
             tabPageReviewList.Width = tabControlMain.Width;
