@@ -216,9 +216,8 @@ namespace ReviewMyCode.View
             }
             set
             {
-                DateTime tempCreatedOn = value;
                 this.textBoxCreatedOn.Text = 
-                    tempCreatedOn.ToShortDateString() + " " + tempCreatedOn.ToShortTimeString();
+                    value.ToShortDateString() + " " + value.ToShortTimeString();
             }
         }
 
@@ -314,8 +313,7 @@ namespace ReviewMyCode.View
             {
                 // The comment author is always the Windows user name in title case; the setter
                 // ignores its value.
-                string userName = ReviewWindow.TextToTitleCase(Environment.UserName);
-                return userName;
+                return ReviewWindow.TextToTitleCase(Environment.UserName);
             }
             set
             {
@@ -399,16 +397,16 @@ namespace ReviewMyCode.View
             // Returns an empty string if no current culture or TextInfo is available. It never
             // returns null.
             string titleCaseText = string.Empty;
-            TextInfo textDemographics = null;
+            TextInfo textInfo = null;
             CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
             if (culture != null)
             {
-                textDemographics = System.Threading.Thread.CurrentThread.CurrentCulture.TextInfo;
+                textInfo = culture.TextInfo;
             }
 
-            if (textDemographics != null)
+            if (textInfo != null)
             {
-                titleCaseText = textDemographics.ToTitleCase(text);
+                titleCaseText = textInfo.ToTitleCase(text);
             }
 
             return titleCaseText;
