@@ -443,7 +443,7 @@ namespace ReviewMyCode.View
         private static string BuildFilter(string filtreName, List<string> values)
         {
             string filter = string.Empty;
-            foreach (string severity in values)
+            foreach (string value in values)
             {
                 if (!string.IsNullOrEmpty(filter))
                 {
@@ -453,7 +453,7 @@ namespace ReviewMyCode.View
                 // Single quotes are doubled because they delimit string literals in the row-filter
                 // syntax; for example O'Neil becomes 'O''Neil'. A null value is matched as an
                 // empty string.
-                filter += string.Format(CultureInfo.CurrentCulture, "{0}='{1}'", filtreName, (severity ?? string.Empty).Replace("'", "''"));
+                filter += string.Format(CultureInfo.CurrentCulture, "{0}='{1}'", filtreName, (value ?? string.Empty).Replace("'", "''"));
             }
 
             return filter;
@@ -1023,9 +1023,9 @@ namespace ReviewMyCode.View
                 });
 
             List<string> severitys = severityFilterValues.ConvertAll<string>(
-                delegate(Severity Severity)
+                delegate(Severity severity)
                 {
-                    return Enum.GetName(typeof(Severity), Severity);
+                    return Enum.GetName(typeof(Severity), severity);
                 });
 
             string severityFilter = ReviewWindow.BuildFilter("Severity", severitys);
@@ -1063,11 +1063,11 @@ namespace ReviewMyCode.View
                 statusFilter = ReviewWindow.BuildFilter("Status", statuses);
             }
 
-            // The variable name says reviewer and status, but this first join combines status with
-            // severity; the reviewer part is added on the next line.
-            string reviwerAndStatusFilter = ReviewWindow.BuildFilter(statusFilter, severityFilter);
-            reviwerAndStatusFilter = ReviewWindow.BuildFilter(reviwerAndStatusFilter, reviwerFilter);
-            reviewItemsBindingSource.Filter += reviwerAndStatusFilter; 
+            // The first join combines status with severity; the reviewer part is added on the next
+            // line.
+            string filter = ReviewWindow.BuildFilter(statusFilter, severityFilter);
+            filter = ReviewWindow.BuildFilter(filter, reviwerFilter);
+            reviewItemsBindingSource.Filter += filter; 
         }
 
         /// <summary>
@@ -1082,12 +1082,12 @@ namespace ReviewMyCode.View
 
             string solutionPath = Directory.GetParent(Connect.ApplicationObject.Solution.FullName).FullName;
 
-            Uri solutionNSvnPath = this.reviewItemsPresenter.GetUriFromWorkingCopy(solutionPath);
+            Uri solutionSvnUri = this.reviewItemsPresenter.GetUriFromWorkingCopy(solutionPath);
 
             string svnPath = string.Empty;
-            if (solutionNSvnPath != null)
+            if (solutionSvnUri != null)
             {
-                svnPath = solutionNSvnPath.AbsolutePath;
+                svnPath = solutionSvnUri.AbsolutePath;
             }
             else
             {
@@ -1230,10 +1230,10 @@ namespace ReviewMyCode.View
             // filtered-out reviewer or status disappears from its list.
             for (int row = 0; row < dataGridViewReviewList.Rows.Count; row++)
             {
-                string reviwer = dataGridViewReviewList.Rows[row].Cells[cellName].Value.ToString();
-                if (!comboBox.Items.Contains(reviwer))
+                string value = dataGridViewReviewList.Rows[row].Cells[cellName].Value.ToString();
+                if (!comboBox.Items.Contains(value))
                 {
-                    comboBox.Items.Add(reviwer);
+                    comboBox.Items.Add(value);
                 }
             }
         }
